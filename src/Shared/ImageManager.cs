@@ -4,7 +4,6 @@ using System.Net;
 using Android.App;
 
 using Refractored.Controls;
-using UrlImageViewHelper;
 using System.IO;
 
 

@@ -7,7 +7,6 @@ using Android.Support.V7.Widget;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using sohAPPy.Shared;
-using akRemoteResources;
 using System.Linq;
 using sohAPPy.Droid.Fragments;
 using BottomNavigationBar;

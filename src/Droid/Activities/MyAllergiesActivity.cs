@@ -7,7 +7,6 @@ using Android.Widget;
 using sohAPPy.Droid.Adapters;
 using sohAPPy.Droid.Helpers;
 using sohAPPy.Shared;
-using akRemoteResources;
 using PRAPinnedListView;
 using Java.Interop;
 using Android.Views;

@@ -7,7 +7,6 @@ using sohAPPy.Droid.Helpers;
 using Android.Views;
 using Android.Support.V7.App;
 using sohAPPy.Shared;
-using akRemoteResources;
 using sohAPPy.Droid.Fragments;
 using Java.Interop;
 using sohAPPy.Droid.Controls;

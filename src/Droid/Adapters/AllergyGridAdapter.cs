@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.Support.Design.Widget;
 using Android.Support.V7.Widget;
 using Android.Views;
-using Android.Views.Animations;
 using Android.Widget;
 using sohAPPy.Droid.Helpers;
 using sohAPPy.Shared;

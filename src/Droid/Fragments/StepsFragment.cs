@@ -2,7 +2,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using sohAPPy.Droid.Helpers;
-using Android.Webkit;
 
 namespace sohAPPy.Droid.Fragments
 {
