@@ -30,7 +30,7 @@ namespace sohAPPy.Shared
             var json = JsonConvert.SerializeObject(response);
             Console.WriteLine(json);
             var httpContent = new StringContent(json, Encoding.UTF8, "application/json");
-            var url = Constants.ApiUrl + "/survey/1";
+            var url = Constants.ApiUrl + "survey/1";
             var result1 = await PostAsync(url, httpContent);
         }
 
