@@ -23,6 +23,10 @@ namespace sohAPPy.Shared
         /// Every service appends a relative path to this value, so it must keep its trailing slash.
         /// </summary>
         public static string ApiUrl = "https://api.example/api/";
+        /// <summary>
+        /// Where EventManager posts its usage events.
+        /// </summary>
+        public static string InsightsUrl = "https://app.example/api/insightlogs";
 
         /// <summary>
         /// Font names are plain strings, so a typo only shows up at runtime.

@@ -163,9 +163,8 @@ namespace sohAPPy.Shared
         {
             var data = JsonConvert.SerializeObject(log);
             var content = new StringContent(data, Encoding.UTF8, "application/json");         
-            // The endpoint is fixed here rather than taken from Constants.ApiUrl like the other
-            // services.
-            var url = "https://app.example/api/insightlogs";
+            // The endpoint is its own setting, Constants.InsightsUrl, apart from Constants.ApiUrl.
+            var url = Constants.InsightsUrl;
             await PostAsync(url, content);
             // IsSuccessed is an instance flag, so two events posting at once on the same
             // EventManager can read each other's result.
