@@ -64,11 +64,15 @@ namespace sohAPPy.Droid.Adapters
         void SetAllergenStyle(AllergenItemViewHolder holder, string allergen)
         {
 			// The icon name is built from the lowercased name, e.g. "Soy Bean" becomes
-			// "icon_on_bean" or "icon_off_bean".
+			// "icon_on_bean" or "icon_off_bean", and "Shell Fish" "icon_on_shell_fish".
 			var lowerAllergen = allergen.ToLower();
 			if (lowerAllergen.Equals("soy bean"))
 			{
 				lowerAllergen = "bean";
+			}
+			else if (lowerAllergen.Equals("shell fish"))
+			{
+				lowerAllergen = "shell_fish";
 			}
 
             string allergenImage = string.Empty;

@@ -124,10 +124,10 @@ namespace sohAPPy.Droid.Fragments
             {
                 string iconName = allergic.GetFirstAllergicImageName(item.MenuItem.Recipe.Allergens).ToLower();
 
-                // There is an incosistency with one of the icons (soy instead of bean)
+                // The soy bean icon's drawable is named "bean", not "soy_bean".
                 if (iconName.Contains("soy_bean"))
                 {
-                    iconName = "bean";
+                    iconName = "icon_bean";
                 }
 
                 // The highlighted variant of an icon has "icon_on" where the plain name has
