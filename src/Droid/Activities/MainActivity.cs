@@ -9,6 +9,7 @@ using Android.Support.V4.Content;
 using sohAPPy.Shared;
 using System.Linq;
 using sohAPPy.Droid.Fragments;
+using sohAPPy.Droid.Helpers;
 using BottomNavigationBar;
 using BottomNavigationBar.Listeners;
 using Java.Interop;
