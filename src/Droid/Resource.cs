@@ -5,6 +5,38 @@ namespace sohAPPy.Droid
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
+		public class Array
+		{
+			
+			// aapt resource value: 0x7f080000
+			public const int numbers = 2131230720;
+			
+			static Array()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array()
+			{
+			}
+		}
+		
+		public class Color
+		{
+			
+			// aapt resource value: 0x7f090000
+			public const int MivetiaPrimaryRed = 2131296256;
+			
+			static Color()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color()
+			{
+			}
+		}
+		
 		public class Drawable
 		{
 			
@@ -481,6 +513,21 @@ namespace sohAPPy.Droid
 			
 			// aapt resource value: 0x7f02009d
 			public const int notification_template_icon_bg = 2130837661;
+			
+			// aapt resource value: 0x7f02009e
+			public const int ic_arrow_back_24dp = 2130837662;
+			
+			// aapt resource value: 0x7f02009f
+			public const int ic_arrow_down_24dp = 2130837663;
+			
+			// aapt resource value: 0x7f0200a0
+			public const int ic_arrow_up_24dp = 2130837664;
+			
+			// aapt resource value: 0x7f0200a1
+			public const int placeholder = 2130837665;
+			
+			// aapt resource value: 0x7f0200a2
+			public const int SchoolMapPin = 2130837666;
 			
 			static Drawable()
 			{
@@ -1392,6 +1439,366 @@ namespace sohAPPy.Droid
 			// aapt resource value: 0x7f0700fb
 			public const int wrapper_messages_buttons = 2131165435;
 			
+			// aapt resource value: 0x7f07012b
+			public const int action_change = 2131165483;
+			
+			// aapt resource value: 0x7f07012c
+			public const int action_remove = 2131165484;
+			
+			// aapt resource value: 0x7f07012d
+			public const int action_search_by_name = 2131165485;
+			
+			// aapt resource value: 0x7f07012e
+			public const int action_search_by_place = 2131165486;
+			
+			// aapt resource value: 0x7f07012f
+			public const int action_search_hidden = 2131165487;
+			
+			// aapt resource value: 0x7f070130
+			public const int bb_bottom_bar_item_feedback = 2131165488;
+			
+			// aapt resource value: 0x7f070131
+			public const int bb_bottom_bar_item_menu = 2131165489;
+			
+			// aapt resource value: 0x7f070132
+			public const int bb_bottom_bar_item_settings = 2131165490;
+			
+			// aapt resource value: 0x7f070133
+			public const int btn_accept = 2131165491;
+			
+			// aapt resource value: 0x7f070134
+			public const int btn_decline = 2131165492;
+			
+			// aapt resource value: 0x7f070135
+			public const int btn_school_selected_add_more = 2131165493;
+			
+			// aapt resource value: 0x7f070136
+			public const int btn_school_selected_complete = 2131165494;
+			
+			// aapt resource value: 0x7f070137
+			public const int btnCancel = 2131165495;
+			
+			// aapt resource value: 0x7f070138
+			public const int btnChangeSchool = 2131165496;
+			
+			// aapt resource value: 0x7f070139
+			public const int btnOk = 2131165497;
+			
+			// aapt resource value: 0x7f07013a
+			public const int fab_my_schools_add = 2131165498;
+			
+			// aapt resource value: 0x7f07013b
+			public const int fab_search_by_name = 2131165499;
+			
+			// aapt resource value: 0x7f07013c
+			public const int FragmentContainer = 2131165500;
+			
+			// aapt resource value: 0x7f07013d
+			public const int GridViewMyAllergies = 2131165501;
+			
+			// aapt resource value: 0x7f07013e
+			public const int homeParentLayout = 2131165502;
+			
+			// aapt resource value: 0x7f07013f
+			public const int image_school_selected = 2131165503;
+			
+			// aapt resource value: 0x7f070140
+			public const int imageAllergen = 2131165504;
+			
+			// aapt resource value: 0x7f070141
+			public const int imgAlergyIcon = 2131165505;
+			
+			// aapt resource value: 0x7f070142
+			public const int imgAllergen = 2131165506;
+			
+			// aapt resource value: 0x7f070143
+			public const int imgSchool = 2131165507;
+			
+			// aapt resource value: 0x7f070144
+			public const int imgWarning = 2131165508;
+			
+			// aapt resource value: 0x7f070145
+			public const int IVAllergensInformation = 2131165509;
+			
+			// aapt resource value: 0x7f070146
+			public const int ivBurnActivity = 2131165510;
+			
+			// aapt resource value: 0x7f070147
+			public const int IVLeftArrow = 2131165511;
+			
+			// aapt resource value: 0x7f070148
+			public const int IVNutritionInformation = 2131165512;
+			
+			// aapt resource value: 0x7f070149
+			public const int IVRightArrow = 2131165513;
+			
+			// aapt resource value: 0x7f07014a
+			public const int LLAllergens = 2131165514;
+			
+			// aapt resource value: 0x7f07014b
+			public const int LLAllergensInformation = 2131165515;
+			
+			// aapt resource value: 0x7f07014c
+			public const int llFeedbackComplete = 2131165516;
+			
+			// aapt resource value: 0x7f07014d
+			public const int LLNutritionInformation = 2131165517;
+			
+			// aapt resource value: 0x7f07014e
+			public const int lv_my_schools = 2131165518;
+			
+			// aapt resource value: 0x7f07014f
+			public const int lv_schools = 2131165519;
+			
+			// aapt resource value: 0x7f070150
+			public const int LVAllergenList = 2131165520;
+			
+			// aapt resource value: 0x7f070151
+			public const int plvMenu = 2131165521;
+			
+			// aapt resource value: 0x7f070152
+			public const int recipeBtn = 2131165522;
+			
+			// aapt resource value: 0x7f070153
+			public const int relativeLayoutWrapper = 2131165523;
+			
+			// aapt resource value: 0x7f070154
+			public const int RootView = 2131165524;
+			
+			// aapt resource value: 0x7f070155
+			public const int spinnerNumberKids = 2131165525;
+			
+			// aapt resource value: 0x7f070156
+			public const int SpinnerSchools = 2131165526;
+			
+			// aapt resource value: 0x7f070157
+			public const int SVRecipeDetails = 2131165527;
+			
+			// aapt resource value: 0x7f070158
+			public const int TabLayoutDishes = 2131165528;
+			
+			// aapt resource value: 0x7f070159
+			public const int textTitle = 2131165529;
+			
+			// aapt resource value: 0x7f07015a
+			public const int Toolbar = 2131165530;
+			
+			// aapt resource value: 0x7f07015b
+			public const int toolbarDisclaimer = 2131165531;
+			
+			// aapt resource value: 0x7f07015c
+			public const int toolbarHeader = 2131165532;
+			
+			// aapt resource value: 0x7f07015d
+			public const int toolbarMySchools = 2131165533;
+			
+			// aapt resource value: 0x7f07015e
+			public const int tv_btn_parent = 2131165534;
+			
+			// aapt resource value: 0x7f07015f
+			public const int tv_btn_student = 2131165535;
+			
+			// aapt resource value: 0x7f070160
+			public const int tv_disclaimer_text = 2131165536;
+			
+			// aapt resource value: 0x7f070161
+			public const int tv_disclaimer_title = 2131165537;
+			
+			// aapt resource value: 0x7f070162
+			public const int tv_main_subtitle = 2131165538;
+			
+			// aapt resource value: 0x7f070163
+			public const int tv_main_title = 2131165539;
+			
+			// aapt resource value: 0x7f070164
+			public const int tv_number_kids = 2131165540;
+			
+			// aapt resource value: 0x7f070165
+			public const int tv_number_of_kids = 2131165541;
+			
+			// aapt resource value: 0x7f070166
+			public const int tv_school_selected_address = 2131165542;
+			
+			// aapt resource value: 0x7f070167
+			public const int tv_school_selected_school = 2131165543;
+			
+			// aapt resource value: 0x7f070168
+			public const int tv_school_selected_title = 2131165544;
+			
+			// aapt resource value: 0x7f070169
+			public const int tvAbout = 2131165545;
+			
+			// aapt resource value: 0x7f07016a
+			public const int tvAddress = 2131165546;
+			
+			// aapt resource value: 0x7f07016b
+			public const int tvAlergyName = 2131165547;
+			
+			// aapt resource value: 0x7f07016c
+			public const int tvAllergen = 2131165548;
+			
+			// aapt resource value: 0x7f07016d
+			public const int TVAllergens = 2131165549;
+			
+			// aapt resource value: 0x7f07016e
+			public const int tvAPPSettings = 2131165550;
+			
+			// aapt resource value: 0x7f07016f
+			public const int tvBurnActivity = 2131165551;
+			
+			// aapt resource value: 0x7f070170
+			public const int TVCal = 2131165552;
+			
+			// aapt resource value: 0x7f070171
+			public const int TVCalcium = 2131165553;
+			
+			// aapt resource value: 0x7f070172
+			public const int TVCalLabel = 2131165554;
+			
+			// aapt resource value: 0x7f070173
+			public const int TVCalories = 2131165555;
+			
+			// aapt resource value: 0x7f070174
+			public const int TVCarbohydrates = 2131165556;
+			
+			// aapt resource value: 0x7f070175
+			public const int TVCarbsLabel = 2131165557;
+			
+			// aapt resource value: 0x7f070176
+			public const int TVCarbsValue = 2131165558;
+			
+			// aapt resource value: 0x7f070177
+			public const int TVCholesterol = 2131165559;
+			
+			// aapt resource value: 0x7f070178
+			public const int tvDialogFragmentContent = 2131165560;
+			
+			// aapt resource value: 0x7f070179
+			public const int tvDialogFragmentTitle = 2131165561;
+			
+			// aapt resource value: 0x7f07017a
+			public const int TVDietaryFiber = 2131165562;
+			
+			// aapt resource value: 0x7f07017b
+			public const int TVFiberLabel = 2131165563;
+			
+			// aapt resource value: 0x7f07017c
+			public const int TVFiberValue = 2131165564;
+			
+			// aapt resource value: 0x7f07017d
+			public const int TVIron = 2131165565;
+			
+			// aapt resource value: 0x7f07017e
+			public const int tvMenuMessage = 2131165566;
+			
+			// aapt resource value: 0x7f07017f
+			public const int tvMiles = 2131165567;
+			
+			// aapt resource value: 0x7f070180
+			public const int tvMyAllergies = 2131165568;
+			
+			// aapt resource value: 0x7f070181
+			public const int tvMySchools = 2131165569;
+			
+			// aapt resource value: 0x7f070182
+			public const int TVName = 2131165570;
+			
+			// aapt resource value: 0x7f070183
+			public const int tvName = 2131165571;
+			
+			// aapt resource value: 0x7f070184
+			public const int TVNutritionInformation = 2131165572;
+			
+			// aapt resource value: 0x7f070185
+			public const int TVProtein = 2131165573;
+			
+			// aapt resource value: 0x7f070186
+			public const int TVProteinLabel = 2131165574;
+			
+			// aapt resource value: 0x7f070187
+			public const int TVProteinValue = 2131165575;
+			
+			// aapt resource value: 0x7f070188
+			public const int TVSaturatedFat = 2131165576;
+			
+			// aapt resource value: 0x7f070189
+			public const int TVSaturedFatLabel = 2131165577;
+			
+			// aapt resource value: 0x7f07018a
+			public const int TVSaturedFatValue = 2131165578;
+			
+			// aapt resource value: 0x7f07018b
+			public const int TVSodium = 2131165579;
+			
+			// aapt resource value: 0x7f07018c
+			public const int tvSteps = 2131165580;
+			
+			// aapt resource value: 0x7f07018d
+			public const int TVSugars = 2131165581;
+			
+			// aapt resource value: 0x7f07018e
+			public const int TVSzCalories = 2131165582;
+			
+			// aapt resource value: 0x7f07018f
+			public const int TVSzVitamin = 2131165583;
+			
+			// aapt resource value: 0x7f070190
+			public const int TVTotalFat = 2131165584;
+			
+			// aapt resource value: 0x7f070191
+			public const int TVTotalFatLabel = 2131165585;
+			
+			// aapt resource value: 0x7f070192
+			public const int TVTotalFatValue = 2131165586;
+			
+			// aapt resource value: 0x7f070193
+			public const int TVTransFat = 2131165587;
+			
+			// aapt resource value: 0x7f070194
+			public const int TVValCalcium = 2131165588;
+			
+			// aapt resource value: 0x7f070195
+			public const int TVValCarbohydrates = 2131165589;
+			
+			// aapt resource value: 0x7f070196
+			public const int TVValCholesterol = 2131165590;
+			
+			// aapt resource value: 0x7f070197
+			public const int TVValDietaryFiber = 2131165591;
+			
+			// aapt resource value: 0x7f070198
+			public const int TVValIron = 2131165592;
+			
+			// aapt resource value: 0x7f070199
+			public const int TVValProtein = 2131165593;
+			
+			// aapt resource value: 0x7f07019a
+			public const int TVValSaturatedFat = 2131165594;
+			
+			// aapt resource value: 0x7f07019b
+			public const int TVValSodium = 2131165595;
+			
+			// aapt resource value: 0x7f07019c
+			public const int TVValSugars = 2131165596;
+			
+			// aapt resource value: 0x7f07019d
+			public const int TVValTotalFat = 2131165597;
+			
+			// aapt resource value: 0x7f07019e
+			public const int TVValTransFat = 2131165598;
+			
+			// aapt resource value: 0x7f07019f
+			public const int TVValVitamin = 2131165599;
+			
+			// aapt resource value: 0x7f0701a0
+			public const int TVValVitaminC = 2131165600;
+			
+			// aapt resource value: 0x7f0701a1
+			public const int TVVitaminC = 2131165601;
+			
+			// aapt resource value: 0x7f0701a2
+			public const int VPCalorieBurnPages = 2131165602;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1718,6 +2125,90 @@ namespace sohAPPy.Droid
 			// aapt resource value: 0x7f04005c
 			public const int template_textview_question_value = 2130968668;
 			
+			// aapt resource value: 0x7f04005d
+			public const int AllergenRowItem = 2130968669;
+			
+			// aapt resource value: 0x7f04005e
+			public const int AllergyGridRowItem = 2130968670;
+			
+			// aapt resource value: 0x7f04005f
+			public const int calburn_preview = 2130968671;
+			
+			// aapt resource value: 0x7f040060
+			public const int custom_feedback_question = 2130968672;
+			
+			// aapt resource value: 0x7f040061
+			public const int custom_question_edittext = 2130968673;
+			
+			// aapt resource value: 0x7f040062
+			public const int custom_question_seekbar = 2130968674;
+			
+			// aapt resource value: 0x7f040063
+			public const int custom_question_seekbar_value = 2130968675;
+			
+			// aapt resource value: 0x7f040064
+			public const int custom_seekbar = 2130968676;
+			
+			// aapt resource value: 0x7f040065
+			public const int FragmentDialogAlert = 2130968677;
+			
+			// aapt resource value: 0x7f040066
+			public const int FragmentDialogAlertSimple = 2130968678;
+			
+			// aapt resource value: 0x7f040067
+			public const int list_menu_day_group_header = 2130968679;
+			
+			// aapt resource value: 0x7f040068
+			public const int list_menu_day_item = 2130968680;
+			
+			// aapt resource value: 0x7f040069
+			public const int MenuFragmentPage = 2130968681;
+			
+			// aapt resource value: 0x7f04006a
+			public const int MySchools = 2130968682;
+			
+			// aapt resource value: 0x7f04006b
+			public const int MySchoolsFragmentPage = 2130968683;
+			
+			// aapt resource value: 0x7f04006c
+			public const int page_feedback = 2130968684;
+			
+			// aapt resource value: 0x7f04006d
+			public const int page_menu_day = 2130968685;
+			
+			// aapt resource value: 0x7f04006e
+			public const int Parent = 2130968686;
+			
+			// aapt resource value: 0x7f04006f
+			public const int Registration = 2130968687;
+			
+			// aapt resource value: 0x7f040070
+			public const int SchoolSearch = 2130968688;
+			
+			// aapt resource value: 0x7f040071
+			public const int SchoolSelected = 2130968689;
+			
+			// aapt resource value: 0x7f040072
+			public const int SettingsFragmentPage = 2130968690;
+			
+			// aapt resource value: 0x7f040073
+			public const int SimpleRowSchoolItem = 2130968691;
+			
+			// aapt resource value: 0x7f040074
+			public const int SpinnerDropDownItem = 2130968692;
+			
+			// aapt resource value: 0x7f040075
+			public const int SpinnerSchoolItem = 2130968693;
+			
+			// aapt resource value: 0x7f040076
+			public const int SplashScreen = 2130968694;
+			
+			// aapt resource value: 0x7f040077
+			public const int StepsFragmentPage = 2130968695;
+			
+			// aapt resource value: 0x7f040078
+			public const int SwipeRowSchoolItem = 2130968696;
+			
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1739,6 +2230,15 @@ namespace sohAPPy.Droid
 			
 			// aapt resource value: 0x7f0e0002
 			public const int school_select_menu = 2131623938;
+			
+			// aapt resource value: 0x7f0e0003
+			public const int main_menu = 2131623939;
+			
+			// aapt resource value: 0x7f0e0004
+			public const int menu = 2131623940;
+			
+			// aapt resource value: 0x7f0e0005
+			public const int search_menu = 2131623941;
 			
 			static Menu()
 			{
@@ -1764,6 +2264,134 @@ namespace sohAPPy.Droid
 			private Mipmap()
 			{
 			}
+		}
+		
+		public class Style
+		{
+			
+			// aapt resource value: 0x7f0a0000
+			public const int AppImageInToolbarTheme = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int AppTheme = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int CustomProgressDialog = 2131361794;
+			
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
+			{
+			}
+		}
+		
+		public partial class Styleable
+		{
+			
+			public static int[] ActionBar;
+			
+			public static int[] ActionBarLayout;
+			
+			public static int[] ActionMenuItemView;
+			
+			public static int[] ActionMode;
+			
+			public static int[] ActivityChooserView;
+			
+			public static int[] AlertDialog;
+			
+			public static int[] AppBarLayout;
+			
+			public static int[] AppBarLayout_LayoutParams;
+			
+			public static int[] AppCompatImageView;
+			
+			public static int[] AppCompatTextView;
+			
+			public static int[] AppCompatTheme;
+			
+			public static int[] BottomSheetBehavior_Params;
+			
+			public static int[] ButtonBarLayout;
+			
+			public static int[] CardView;
+			
+			public static int[] CircleImageView;
+			
+			public static int[] CollapsingAppBarLayout_LayoutParams;
+			
+			public static int[] CollapsingToolbarLayout;
+			
+			public static int[] CompoundButton;
+			
+			public static int[] CoordinatorLayout;
+			
+			public static int[] CoordinatorLayout_LayoutParams;
+			
+			public static int[] DesignTheme;
+			
+			public static int[] DrawerArrowToggle;
+			
+			public static int[] FloatingActionButton;
+			
+			public static int[] ForegroundLinearLayout;
+			
+			public static int[] GridLayout;
+			
+			public static int[] GridLayout_Layout;
+			
+			public static int[] LinearLayoutCompat;
+			
+			public static int[] LinearLayoutCompat_Layout;
+			
+			public static int[] ListPopupWindow;
+			
+			public static int[] MenuGroup;
+			
+			public static int[] MenuItem;
+			
+			public static int[] MenuView;
+			
+			public static int[] NavigationView;
+			
+			public static int[] PopupWindow;
+			
+			public static int[] PopupWindowBackgroundState;
+			
+			public static int[] RecyclerView;
+			
+			public static int[] ScrimInsetsFrameLayout;
+			
+			public static int[] ScrollingViewBehavior_Params;
+			
+			public static int[] SearchView;
+			
+			public static int[] SnackbarLayout;
+			
+			public static int[] Spinner;
+			
+			public static int[] SwipeListView;
+			
+			public static int[] SwitchCompat;
+			
+			public static int[] TabItem;
+			
+			public static int[] TabLayout;
+			
+			public static int[] TextAppearance;
+			
+			public static int[] TextInputLayout;
+			
+			public static int[] Toolbar;
+			
+			public static int[] View;
+			
+			public static int[] ViewBackgroundHelper;
+			
+			public static int[] ViewStubCompat;
 		}
 	}
 }
