@@ -182,16 +182,26 @@ namespace AndroidStandIn
         /// </summary>
         public static void Type(string id, string text)
         {
-            Run(() =>
+            if (string.IsNullOrEmpty(id) || id == "search")
             {
-                if (string.IsNullOrEmpty(id) || id == "search")
+                Android.Support.V7.Widget.SearchView search = null;
+                Run(() =>
                 {
-                    var search = Front.OptionsMenu?.Items.Select(i => i.ActionView).OfType<Android.Support.V7.Widget.SearchView>().FirstOrDefault(s => s.IsShown)
+                    search = Front.OptionsMenu?.Items.Select(i => i.ActionView).OfType<Android.Support.V7.Widget.SearchView>().FirstOrDefault(s => s.IsShown)
                         ?? throw new InvalidOperationException("No search field open");
                     search.RequestFocus();
-                    search.SetQuery(text);
-                    return;
+                });
+                // A search field reports each keystroke: the text is typed a letter at a time,
+                // waiting for idle after each.
+                for (var length = text.Length == 0 ? 0 : 1; length <= text.Length; length++)
+                {
+                    var query = text.Substring(0, length);
+                    Run(() => search.SetQuery(query));
                 }
+                return;
+            }
+            Run(() =>
+            {
                 var field = int.TryParse(id, out var index)
                     ? Shown<EditText>().ElementAtOrDefault(index) ?? throw new InvalidOperationException("No text field " + index + " on screen")
                     : Find<EditText>(FrontWindow, id);
