@@ -41,7 +41,9 @@ namespace sohAPPy.Tests
             }
             Constants.ApiUrl = ApiUrl;
             Constants.InsightsUrl = ApiUrl + "insightlogs";
-            CrossSettings.FilePath = Path.Combine(Path.GetTempPath(), "sohappy-test-" + Guid.NewGuid().ToString("N") + ".json");
+            var settingsFile = Path.Combine(Path.GetTempPath(), "sohappy-test-" + Environment.ProcessId + ".json");
+            File.Delete(settingsFile);
+            CrossSettings.FilePath = settingsFile;
             CrossConnectivity.Current.IsConnected = true;
             CrossGeolocator.Fix = null;
         }
