@@ -101,11 +101,8 @@ namespace FortySevenDeg.SwipeListView
 {
     public enum SwipeMode
     {
-        Default = -1,
-        None = 0,
-        Both = 1,
-        Right = 2,
-        Left = 3,
+        Default,
+        None,
     }
 
     public class SwipeListViewDismissedEventArgs : EventArgs

@@ -369,46 +369,34 @@ namespace Android.Widget
 
         internal void FireItemSelected(View view, int position)
         {
-            _itemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, position));
+            _itemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
         }
 
         /// <summary>A tap on the row at this position.</summary>
         internal virtual void TapRow(int position)
         {
             var row = GetChildAt(position) ?? throw new ArgumentOutOfRangeException(nameof(position), "No row " + position);
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, _adapter?.GetItemId(position) ?? position));
+            ItemClick?.Invoke(this, new ItemClickEventArgs(position));
         }
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(int position)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemSelectedEventArgs(int position)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
