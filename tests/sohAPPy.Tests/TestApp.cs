@@ -1,7 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Linq;
 using AndroidStandIn;
 using Microsoft.AspNetCore.Builder;
 using Plugin.Connectivity;
@@ -31,12 +30,8 @@ namespace sohAPPy.Tests
             {
                 if (_api == null)
                 {
-                    var listener = new TcpListener(IPAddress.Loopback, 0);
-                    listener.Start();
-                    var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                    listener.Stop();
-                    _api = StubApi.ApiServer.Start("http://127.0.0.1:" + port);
-                    ApiUrl = "http://127.0.0.1:" + port + "/";
+                    _api = StubApi.ApiServer.Start("http://127.0.0.1:0");
+                    ApiUrl = _api.Urls.First() + "/";
                 }
             }
             Constants.ApiUrl = ApiUrl;

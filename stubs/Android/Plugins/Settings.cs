@@ -1,6 +1,6 @@
 // Stand-in for the Xam.Plugins.Settings plug-in (not served by any registry here): a real
 // key/value store kept in a JSON file, so values survive a relaunch. The file's path is
-// CrossSettings.FilePath (environment variable APP_SETTINGS_FILE by default).
+// CrossSettings.FilePath.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,8 +32,7 @@ namespace Plugin.Settings
             get { return _filePath; }
             set { _filePath = value; _current = null; }
         }
-        private static string _filePath = Environment.GetEnvironmentVariable("APP_SETTINGS_FILE")
-            ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "sohappy-settings.json");
+        private static string _filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "sohappy-settings.json");
 
         public static ISettings Current
         {
