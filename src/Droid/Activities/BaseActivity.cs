@@ -53,7 +53,7 @@ namespace sohAPPy.Droid.Activities
         public void HideBusyIndicator()
         {
             // Throws if ShowBusyIndicator was never called, because the field is still null.
-            _busyIndicator.Hide();
+            _busyIndicator.Dismiss();
         }
 
         public void ShowToastMessage(Context context, string message, ToastLength length = ToastLength.Short)

@@ -6,6 +6,7 @@ using Android.Widget;
 using sohAPPy.Shared;
 using sohAPPy.Droid.Helpers;
 using System;
+using Newtonsoft.Json;
 
 namespace sohAPPy.Droid.Fragments
 {
@@ -16,8 +17,8 @@ namespace sohAPPy.Droid.Fragments
         Recipe _recipe;
 
         /// <summary>
-        /// Dependencies are held in fields, not in the arguments bundle, so a fragment recreated by
-        /// the system has them all null.
+        /// The activity and recipe are also kept in the arguments bundle, and the context is the
+        /// fragment's activity, so a fragment recreated by the system has them again.
         /// </summary>
         public static CalBurnFragment newInstance(Context context, BurnActivity burnActivity, Recipe recipe)
         {
@@ -25,6 +26,9 @@ namespace sohAPPy.Droid.Fragments
             fragment._context = context;
             fragment._burnActivity = burnActivity;
             fragment._recipe = recipe;
+            fragment.Arguments = new Bundle();
+            fragment.Arguments.PutString("burnActivity", JsonConvert.SerializeObject(burnActivity));
+            fragment.Arguments.PutString("recipe", JsonConvert.SerializeObject(recipe));
 
             return fragment;
         }
@@ -32,6 +36,9 @@ namespace sohAPPy.Droid.Fragments
 		public override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
+			_context = Activity;
+			_burnActivity = JsonConvert.DeserializeObject<BurnActivity>(Arguments.GetString("burnActivity"));
+			_recipe = JsonConvert.DeserializeObject<Recipe>(Arguments.GetString("recipe"));
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -18,16 +18,21 @@ namespace sohAPPy.Droid.Fragments
 		string _positiveButtonText;
 
 		/// <summary>
-		/// The values live in fields, not arguments, so a fragment recreated by the system gets
-		/// them as null.
+		/// The values are also kept in the arguments bundle, so a fragment recreated by the system
+		/// gets them again.
 		/// </summary>
 		public static SimpleDialogFragment NewInstance(string title, string content, string positiveButtonText) 
 		{
+			var arguments = new Bundle();
+			arguments.PutString("title", title);
+			arguments.PutString("content", content);
+			arguments.PutString("positiveButtonText", positiveButtonText);
 			return new SimpleDialogFragment 
 			{ 
 				_title = title , 
 				_content = content,
-				_positiveButtonText = positiveButtonText
+				_positiveButtonText = positiveButtonText,
+				Arguments = arguments
 			};
 		}
 
@@ -35,6 +40,9 @@ namespace sohAPPy.Droid.Fragments
         {
             SetStyle(DialogFragmentStyle.Normal, 0);
             base.OnCreate(savedInstanceState);
+            _title = Arguments.GetString("title");
+            _content = Arguments.GetString("content");
+            _positiveButtonText = Arguments.GetString("positiveButtonText");
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

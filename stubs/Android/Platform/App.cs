@@ -228,6 +228,8 @@ namespace Android.App
 
         internal string Tag { get; set; }
 
+        public Bundle Arguments { get; set; }
+
         public virtual void OnCreate(Bundle savedInstanceState) { }
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -387,7 +389,7 @@ namespace Android.App
                     Host.BusyDialogs.Add(this);
         }
 
-        public void Hide()
+        public void Dismiss()
         {
             lock (Host.BusyDialogs)
                 Host.BusyDialogs.Remove(this);

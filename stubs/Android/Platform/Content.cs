@@ -80,8 +80,20 @@ namespace Android.Content.Res
 
 namespace Android.OS
 {
+    /// <summary>Values kept by key, as a fragment's arguments.</summary>
     public class Bundle : Java.Lang.Object
     {
+        private readonly System.Collections.Generic.Dictionary<string, string> _strings = new System.Collections.Generic.Dictionary<string, string>();
+
+        public void PutString(string key, string value)
+        {
+            _strings[key] = value;
+        }
+
+        public string GetString(string key)
+        {
+            return _strings.TryGetValue(key, out var value) ? value : null;
+        }
     }
 
     public interface IBinder

@@ -29,6 +29,8 @@ namespace Android.Support.V4.App
 
         internal View InflatedView { get; set; }
 
+        public Bundle Arguments { get; set; }
+
         public virtual void OnCreate(Bundle savedInstanceState) { }
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
