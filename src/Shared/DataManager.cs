@@ -76,7 +76,7 @@ namespace sohAPPy.Shared
 		public async Task<List<School>> GetSchoolsForString(string search)
 		{
 			SchoolService service = new SchoolService();
-			List<School> schools = await service.LoadSchoolsForPosition("", "");
+			List<School> schools = SearchSchoolInCollection(search, await service.LoadAllSchools());
 			return schools;
 		}
 
@@ -251,7 +251,8 @@ namespace sohAPPy.Shared
 		}
 
 		/// <summary>
-		/// With nothing saved, the default allergen list is saved and returned.
+		/// With nothing saved, the default allergen list is saved and returned. A saved list keeps its
+		/// entries that match a default, gains the defaults it lacks and loses the rest.
 		/// </summary>
 		public List<UserAllergy> LoadAllergies()
 		{
@@ -285,7 +286,7 @@ namespace sohAPPy.Shared
                     toDelete.Add(ditem);
                 }
             }
-			MyAllergies = userAllergies;
+			MyAllergies = toDelete;
 			return MyAllergies;
 		}
 
@@ -335,10 +336,10 @@ namespace sohAPPy.Shared
 				return await surveyService.LoadSurvey(SurveyService.SurveyType.Child);
 		}
 
-		public async Task SubmitSurvey(SurveyResponseModel response)
+		public async Task<bool> SubmitSurvey(SurveyResponseModel response)
 		{
 			SurveyService surveyService = new SurveyService();
-            await surveyService.SubmitSurvey(response);
+            return await surveyService.SubmitSurvey(response);
 		}
 
 		public async Task<SchoolStepsState> LoadSchoolState(int SchoolId)

@@ -25,13 +25,17 @@ namespace sohAPPy.Shared
             return null;
         }
 
-        public async Task SubmitSurvey(SurveyResponseModel response)
+        /// <summary>
+        /// True when the answers were received.
+        /// </summary>
+        public async Task<bool> SubmitSurvey(SurveyResponseModel response)
         {
             var json = JsonConvert.SerializeObject(response);
             Console.WriteLine(json);
             var httpContent = new StringContent(json, Encoding.UTF8, "application/json");
             var url = Constants.ApiUrl + "survey/1";
             var result1 = await PostAsync(url, httpContent);
+            return IsSuccessed;
         }
 
         /// <summary>

@@ -62,6 +62,12 @@ namespace sohAPPy.Tests
                 Assert.Contains("TextView \"8/10\"", Host.Describe());
                 Host.Type("0", "Pizza");
                 Host.Type("1", "More pasta");
+                Constants.ApiUrl = "http://127.0.0.1:1/"; // nothing listens there
+                Host.Tap("btnSubmitFeedback");
+                Assert.Equal(Constants.ERROR_MSG, Host.Toasts.Last());
+                Assert.DoesNotContain("Successfully sent", Host.Toasts);
+                Assert.Contains("btnSubmitFeedback", Host.Describe()); // the answers stay to be sent again
+                Constants.ApiUrl = api.Urls.First() + "/";
                 Host.Tap("btnSubmitFeedback");
 
                 var sent = api.Services.GetRequiredService<StubApi.ApiStore>().Answers.Single();

@@ -184,8 +184,8 @@ namespace sohAPPy.Droid.Fragments
 
         void SubmitFeedback(object sender, EventArgs e)
         {
-            // Submit is async and not awaited, so the keyboard hides and the event is tracked
-            // before sending finishes, and also when sending did not start.
+            // Submit is async and not awaited, so the keyboard hides before sending finishes; the
+            // event is tracked once the answers were sent.
             Submit();
 
             // Prevent the keyboard from opening after submit 
@@ -194,8 +194,6 @@ namespace sohAPPy.Droid.Fragments
                 InputMethodManager imm = (InputMethodManager)MainContext.GetSystemService(Android.Content.Context.InputMethodService);
                 imm.HideSoftInputFromWindow(_llFeedbackStartPanel.WindowToken, HideSoftInputFlags.NotAlways);
             }
-
-            MetricsManager.TrackEvent("Feedback Sent");
         }
 
         /// <summary>
@@ -242,8 +240,17 @@ namespace sohAPPy.Droid.Fragments
                 }
 
                 MainContext.ShowBusyIndicator(MainContext, "Sending feedback...");
-                await DataManager.SubmitSurvey(surveyResponseData);
+                var sent = await DataManager.SubmitSurvey(surveyResponseData);
                 MainContext.HideBusyIndicator();
+
+                // The answers stay on screen to be sent again.
+                if (!sent)
+                {
+                    MainContext.ShowToastMessage(MainContext, Constants.ERROR_MSG, Android.Widget.ToastLength.Short);
+                    return;
+                }
+
+                MetricsManager.TrackEvent("Feedback Sent");
 
                 MainContext.ShowToastMessage(MainContext, "Successfully sent", Android.Widget.ToastLength.Short);
                 _tvFeedbackCompleteMessage.Text = "Thank you for your feedback";
