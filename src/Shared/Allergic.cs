@@ -48,9 +48,9 @@ namespace sohAPPy.Shared
 
             try
             {
-                // The allergen list is lowercased again for each user allergy; a null Name throws
-                // and the method returns an empty list.
-                var list = temp.Where(x => x.Have && allergens.Select(y => y.ToLower()).Contains(x.Name.ToLower())).ToList();
+                // The allergen list is lowercased again for each user allergy; a null name on either
+                // side matches nothing.
+                var list = temp.Where(x => x.Have && x.Name != null && allergens.Select(y => y?.ToLower()).Contains(x.Name.ToLower())).ToList();
                 if (list != null)
                 {
                     return list;

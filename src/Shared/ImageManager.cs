@@ -79,7 +79,9 @@ namespace sohAPPy.Shared
                 {
                     try
                     {
-                        var bytes = e.Result;
+                        // e.Result throws when the download failed, so it is read only without
+                        // an error.
+                        var bytes = e.Error == null ? e.Result : null;
                         // On failure the handler is still raised, with null bytes, so subscribers
                         // must accept null.
                         if (bytes == null)
@@ -88,8 +90,6 @@ namespace sohAPPy.Shared
                             {
                                 System.Console.WriteLine("Image Download Failed: " + e.Error.ToString());
                             }
-                            // e.Result throws when the download failed, so in practice that path
-                            // reaches the catch and no handler is raised.
                             LoadCompleted(fileName, bytes);
                             return;
                         }

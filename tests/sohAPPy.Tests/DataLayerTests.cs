@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
+using Plugin.Connectivity;
 using Plugin.Geolocator.Abstractions;
 using sohAPPy.Shared;
 using Xunit;
@@ -42,6 +43,7 @@ namespace sohAPPy.Tests
             Assert.Contains(found, s => s.SchoolId == all[0].SchoolId);
             Assert.All(found, s => Assert.Contains(word, s.Name.ToUpperInvariant()));
             Assert.Equal(found.Select(s => s.SchoolId), dm.SearchSchoolInCollection(word.ToLowerInvariant(), all).Select(s => s.SchoolId));
+            Assert.Equal(found.Select(s => s.SchoolId), (await dm.GetSchoolsForString(word)).Select(s => s.SchoolId));
 
             Assert.Equal(0, dm.CountUserSchools());
             dm.UserSchools = new List<School> { all[0], target };
@@ -88,6 +90,8 @@ namespace sohAPPy.Tests
             Assert.Equal("icon_milk", allergic.GetFirstAllergicImageName(new List<string> { "Soy bean", "Milk" }));
             Assert.Equal(2, allergic.AllergyCount(new List<string> { "Soy bean", "Milk", "Wheat" }));
             Assert.Equal("icon_shell_fish", Allergic.GetIconString("Shell Fish"));
+            dm.MyAllergies.Add(new UserAllergy { Have = true }); // an allergy without a name
+            Assert.True(allergic.IsUserAllergic(new List<string> { null, "Milk" }));
         }
 
         [Fact]
@@ -105,7 +109,10 @@ namespace sohAPPy.Tests
                 SurveyId = parent.SurveyId,
                 QuestionResponses = parent.Questions.Select(q => new SurveyQuestionResponseModel { SurveyQuestionId = q.SurveyQuestionId, ResponseInt = 7 }).ToList(),
             };
-            await dm.SubmitSurvey(answers);
+            Assert.True(await dm.SubmitSurvey(answers));
+            CrossConnectivity.Current.IsConnected = false;
+            Assert.False(await dm.SubmitSurvey(answers));
+            CrossConnectivity.Current.IsConnected = true;
             var service = new SurveyService();
             await service.SubmitSurvey(answers);
             Assert.True(service.IsSuccessed);
