@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Android.Views;
+using Android.Support.V4.View;
 using Android.Widget;
 using AndroidStandIn;
 using Newtonsoft.Json;
+using PRAPinnedListView;
 using Plugin.Connectivity;
 using sohAPPy.Droid;
 using sohAPPy.Droid.Activities;
+using sohAPPy.Droid.Adapters;
 using sohAPPy.Droid.Fragments;
 using sohAPPy.Shared;
 using Xunit;
@@ -79,6 +82,14 @@ namespace sohAPPy.Tests
             Assert.Equal("[1] recipeBtn TextView \"Chicken Nuggets\"", Row("plvMenu", 1));
             Assert.Equal("[2] recipeBtn TextView \"Teriyaki Tofu Bowl\" imageAllergen ImageView [image=icon_on_bean]", Row("plvMenu", 2));
             Assert.Equal("[3] textTitle TextView \"Sides\"", Row("plvMenu", 3));
+            // A row with the icon, recycled for a dish without the user's allergens, looks like a new row.
+            Host.Run(() =>
+            {
+                var list = Host.Current.FindViewById<PRAListView>(Resource.Id.plvMenu);
+                var today = (MenuDayFragment)((SimpleViewPagerAdapter)Host.Current.FindViewById<ViewPager>(Resource.Id.viewPagerDishes).Adapter).GetItem(1);
+                today.GetItemView(2, list.GetChildAt(2), list, new ItemHolder { MenuItem = new MenuItem { Recipe = new Recipe { Name = "Chicken Nuggets", Allergens = new List<string> { "Wheat" } } } });
+            });
+            Assert.Equal(Row("plvMenu", 1).Substring(3), Row("plvMenu", 2).Substring(3));
 
             Host.PagerTab(0);
             Assert.Equal("*YESTERDAY* | TODAY | TOMORROW | " + Day(2) + " | " + Day(3), Tabs);
@@ -128,9 +139,17 @@ namespace sohAPPy.Tests
             Host.Tap("TVNutritionInformation");
             Assert.True(Shown(Resource.Id.LLNutritionInformation));
             Assert.Equal("380 cal", Text(Resource.Id.TVCalories));
+            Assert.Equal("120 mg", Text(Resource.Id.TVValCholesterol));
 
-            Assert.Equal("[0] imgAllergen ImageView [image=icon_off_shell_fish] tvAllergen TextView \"Shell Fish\"", Row("LVAllergenList", 0));
+            Assert.Equal("[0] imgAllergen ImageView [image=icon_off_shell_fish] tvAllergen TextView \"Shell Fish\" [color=#262626]", Row("LVAllergenList", 0));
             Assert.Equal("[1] imgAllergen ImageView [image=icon_on_bean] tvAllergen TextView \"Soy Bean\" [color=#E3001B] imgWarning ImageView [image=warning_icon]", Row("LVAllergenList", 1));
+            // The allergic row, recycled for the other allergen, looks like a new row.
+            Host.Run(() =>
+            {
+                var list = Host.Current.FindViewById<ListView>(Resource.Id.LVAllergenList);
+                list.Adapter.GetView(0, list.GetChildAt(1), list);
+            });
+            Assert.Equal(Row("LVAllergenList", 0).Substring(3), Row("LVAllergenList", 1).Substring(3));
             Host.Tap("IVAllergensInformation");
             Assert.False(Shown(Resource.Id.LLAllergensInformation));
             Host.Tap("TVAllergens");

@@ -197,8 +197,8 @@ namespace sohAPPy.Droid.Activities
             tvCholesterol.Text = "Cholesterol";
             var tvValCholesterol = FindViewById<TextView>(Resource.Id.TVValCholesterol);
             tvValCholesterol.Typeface = CustomFonts.RobotoRegular;
-            // Cholesterol shows in grams, unlike sodium and the minerals shown in milligrams.
-            tvValCholesterol.Text = string.Format("{0} g", _recipe.Nutrition.Cholesterol);
+            // Cholesterol shows in milligrams, like sodium and the minerals.
+            tvValCholesterol.Text = string.Format("{0} mg", _recipe.Nutrition.Cholesterol);
 
             var tvSodium = FindViewById<TextView>(Resource.Id.TVSodium);
             tvSodium.Typeface = CustomFonts.RobotoRegular;
@@ -306,9 +306,8 @@ namespace sohAPPy.Droid.Activities
             _ivSwipeLeftArrow = FindViewById<ImageView>(Resource.Id.IVLeftArrow);
 
             _ivSwipeRightArrow = FindViewById<ImageView>(Resource.Id.IVRightArrow);
-            // Right arrow is shown even for a single activity; tapping it then moves to index 1,
-            // past the last page.
-            _ivSwipeRightArrow.Visibility = ViewStates.Visible;
+            // Right arrow is shown only when there is a next page.
+            _ivSwipeRightArrow.Visibility = _calBurnsAdapter.Count > 1 ? ViewStates.Visible : ViewStates.Gone;
 
             // Starts on page 0, where the left arrow stays hidden as set in the layout.
             _currentBurnActivity = 0;

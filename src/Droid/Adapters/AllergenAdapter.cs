@@ -90,6 +90,8 @@ namespace sohAPPy.Droid.Adapters
             else
             {
 				allergenImage = string.Format("icon_off_{0}", lowerAllergen);
+                holder.Name.SetTextColor(Color.ParseColor("#262626"));
+                holder.Warning.Visibility = ViewStates.Gone;
             }
 
 			// The drawable is looked up by name at runtime; an unknown name gives 0.

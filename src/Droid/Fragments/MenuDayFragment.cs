@@ -7,6 +7,7 @@ using sohAPPy.Droid.Adapters;
 using sohAPPy.Shared;
 using PRAPinnedListView;
 using sohAPPy.Droid.Helpers;
+using Newtonsoft.Json;
 
 namespace sohAPPy.Droid.Fragments
 {
@@ -22,13 +23,15 @@ namespace sohAPPy.Droid.Fragments
         List<MenuItem>[] _dishListRoot;
 
         /// <summary>
-        /// The day is held in a field, not the arguments bundle, so a fragment recreated by the
-        /// system shows an empty list.
+        /// The day is also kept in the arguments bundle, so a fragment recreated by the system shows
+        /// it again.
         /// </summary>
         public static MenuDayFragment newInstance(MenuDay menuDay)
         {
             MenuDayFragment fragment = new MenuDayFragment();
             fragment._menuDay = menuDay;
+            fragment.Arguments = new Bundle();
+            fragment.Arguments.PutString("menuDay", JsonConvert.SerializeObject(menuDay));
             
             return fragment;
         }
@@ -36,6 +39,7 @@ namespace sohAPPy.Droid.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            _menuDay = JsonConvert.DeserializeObject<MenuDay>(Arguments.GetString("menuDay"));
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -108,8 +112,8 @@ namespace sohAPPy.Droid.Fragments
 
         public View GetItemView(int position, View convertView, ViewGroup parent, ItemHolder item)
         {   
-            // Recycled rows keep their old state; the allergen icon is only made visible here,
-            // never hidden again, so a reused row can show a stale icon.
+            // Recycled rows keep their old state, so the allergen icon is shown or hidden for each
+            // dish.
             View view = convertView ?? LayoutInflater.From(Activity).Inflate(Resource.Layout.list_menu_day_item, parent, false);
             var recipeView = view.FindViewById<TextView>(Resource.Id.recipeBtn);
             recipeView.Text = item.MenuItem.Recipe.Name;
@@ -138,6 +142,10 @@ namespace sohAPPy.Droid.Fragments
                 ivAllergen.SetImageResource(resID);
 
                 ivAllergen.Visibility = ViewStates.Visible;  
+            }
+            else
+            {
+                ivAllergen.Visibility = ViewStates.Gone;
             }
 
             return view;
