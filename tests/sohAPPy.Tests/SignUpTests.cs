@@ -136,7 +136,8 @@ namespace sohAPPy.Tests
         [Fact]
         public async Task Job4_nearby_search_with_a_fix_and_the_tapped_school_stored()
         {
-            var target = (await AtRegistration()).Last(s => s.Location != null);
+            var all = await AtRegistration();
+            var target = all.Last(s => s.Location != null);
             CrossGeolocator.Fix = new Position { Latitude = (double)target.Location.Latitude, Longitude = (double)target.Location.Longitude };
             Host.Tap("tv_btn_student");
             Assert.Contains("[SchoolSearchActivity] title \"Select School\"", Host.Describe());
@@ -146,6 +147,12 @@ namespace sohAPPy.Tests
             Host.TapRow("lv_schools", 0);
             Assert.IsType<SchoolSelectedActivity>(Host.Current);
             Assert.Equal(new[] { target.SchoolId }, Saved());
+
+            // One letter typed before the full list ever loaded is searched in it once loaded.
+            Host.Back();
+            Host.Tap("fab_search_by_name");
+            Host.Type("search", "k");
+            Assert.Equal(all.Select(s => s.Name).Where(n => n.Contains('k')), Listed());
         }
 
         [Fact]

@@ -250,6 +250,12 @@ namespace sohAPPy.Droid.Activities
             _isSchoolsLoaded = true;
 
             HideBusyIndicator();
+
+            // A name typed while the list was loading is searched in the loaded list.
+            if (_searchView != null && _searchView.IsShown)
+            {
+                FilterSchoolsByName(_searchView, null);
+            }
         }
 
         /// <summary>
