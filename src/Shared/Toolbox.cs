@@ -10,7 +10,7 @@ namespace sohAPPy.Shared
         /// </summary>
         public static byte[] base64urldecode(String arg)
         {
-            String s = (String)arg;
+            String s = arg;
             s = s.Replace('-', '+'); // 62nd char of encoding
             s = s.Replace('_', '/'); // 63rd char of encoding
             // A length of 1 mod 4 cannot come from any byte count, so it is rejected. Example:

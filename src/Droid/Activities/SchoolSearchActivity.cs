@@ -102,7 +102,6 @@ namespace sohAPPy.Droid.Activities
             if (!HasInternetConnection)
             {
                 ShowNoConnectionMessage(LoadDataAsync);
-                ;
                 return;
             }
 
@@ -134,7 +133,6 @@ namespace sohAPPy.Droid.Activities
             if (!HasInternetConnection)
             {
                 ShowNoConnectionMessage(LoadDataAsync);
-                ;
                 return;
             }
 
@@ -335,7 +333,7 @@ namespace sohAPPy.Droid.Activities
             var searchManager = (SearchManager)GetSystemService(SearchService);
             // The SearchView is wired only when the hidden search item exists in the inflated
             // menu.
-            _searchView = (SearchView)null;
+            _searchView = null;
 
             if (_miSearchHidden != null)
             {

@@ -56,7 +56,7 @@ namespace sohAPPy.Droid.Fragments
             // Set time needed
             TextView tvBurnActivity = view.FindViewById<TextView>(Resource.Id.tvBurnActivity);
             tvBurnActivity.Typeface = CustomFonts.RobotoRegular;
-            string burnActivityName = _burnActivity.Activity.ToString();
+            string burnActivityName = _burnActivity.Activity;
 
             tvBurnActivity.Text = string.Format("{0}{1} to burn it.", burnActivityName, GetTimeToBurnCalories());
             return view;

@@ -175,7 +175,7 @@ namespace sohAPPy.Droid.Fragments
                         imm.HideSoftInputFromWindow(_llFeedbackStartPanel.WindowToken, HideSoftInputFlags.NotAlways);
                     }
                     btnSubmitFeedback.RequestFocusFromTouch();
-                };
+                }
             };
 
             _tvFeedbackCompleteMessage = view.FindViewById<TextView>(Resource.Id.tvMenuMessage);

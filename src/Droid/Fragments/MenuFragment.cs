@@ -111,10 +111,8 @@ namespace sohAPPy.Droid.Fragments
 
 		private void ShowRefreshSnackBar ()
 		{
-			// Assumes MainContext is an Activity whose layout has homeParentLayout.
-			var activity = MainContext as Android.App.Activity;
-
-			var mainLayout = activity.FindViewById<LinearLayout> (Resource.Id.homeParentLayout);
+			// Assumes the layout of MainContext has homeParentLayout.
+			var mainLayout = MainContext.FindViewById<LinearLayout> (Resource.Id.homeParentLayout);
 
 			var snack = Snackbar.Make (mainLayout, "Something went wrong", Snackbar.LengthIndefinite)
 				.SetAction ("Reload", (v) =>
@@ -173,7 +171,7 @@ namespace sohAPPy.Droid.Fragments
 				// Stays 0 when no day is titled TODAY, so the pager opens on the first day.
 				int positionOfToday = 0;
 
-				var viewPagerAdapter = new SimpleViewPagerAdapter (((FragmentActivity)MainContext).SupportFragmentManager);
+				var viewPagerAdapter = new SimpleViewPagerAdapter (MainContext.SupportFragmentManager);
 
 				// Only the first menu's days become tabs. Null days are skipped, so tab index and
 				// day index can differ.
