@@ -270,7 +270,7 @@ namespace sohAPPy.Shared
             {
                 try
                 {
-                    var exA = allAllergens.Where(i => i.Name.IndexOf(uitem.Name, StringComparison.OrdinalIgnoreCase) > -1).First();
+                    allAllergens.Where(i => i.Name.IndexOf(uitem.Name, StringComparison.OrdinalIgnoreCase) > -1).First();
                     toDelete.Add(uitem);
                 }
                 catch { }
@@ -279,7 +279,7 @@ namespace sohAPPy.Shared
             {
                 try
                 {
-                    var exA = userAllergies.Where(i => i.Name.IndexOf(ditem.Name, StringComparison.OrdinalIgnoreCase) > -1).First();
+                    userAllergies.Where(i => i.Name.IndexOf(ditem.Name, StringComparison.OrdinalIgnoreCase) > -1).First();
                 }
                 catch
                 {

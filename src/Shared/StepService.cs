@@ -18,7 +18,7 @@ namespace sohAPPy.Shared
             // Every value travels as a URL path segment, so the order user, school, count must
             // match the server route.
             var url = Constants.ApiUrl + "steps/logSteps/" + UserId + "/" + SchoolId + "/" + StepCount;
-            var json = await GetAsync(url);
+            await GetAsync(url);
             // A failure is only written to the console; callers get no signal and the steps are
             // not retried.
             if (!IsSuccessed)
@@ -31,7 +31,7 @@ namespace sohAPPy.Shared
         public async Task<int> RegisterStudent(string DeviceId)
         {
             var url = Constants.ApiUrl + "childUser/" + DeviceId;
-            var json = await GetAsync(url);
+            await GetAsync(url);
             if (IsSuccessed)
             {
                 return 1;

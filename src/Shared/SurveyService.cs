@@ -34,7 +34,7 @@ namespace sohAPPy.Shared
             Console.WriteLine(json);
             var httpContent = new StringContent(json, Encoding.UTF8, "application/json");
             var url = Constants.ApiUrl + "survey/1";
-            var result1 = await PostAsync(url, httpContent);
+            await PostAsync(url, httpContent);
             return IsSuccessed;
         }
 

@@ -37,7 +37,7 @@ namespace sohAPPy.Shared
             // All three values go in the path. For example, 500 steps, student 7 and school 3 give
             // steps/logSteps/7/3/500.
             var url = Constants.ApiUrl + "steps/logSteps/" + StudentId + "/" + SchoolId + "/" + steps;
-            var result = await GetAsync(url);
+            await GetAsync(url);
         }
 
 
@@ -54,8 +54,7 @@ namespace sohAPPy.Shared
 
         public void SaveUser(UserModel user)
         {
-            var used = JsonConvert.SerializeObject(user);
-            Settings.EncryptedUser = used;
+            Settings.EncryptedUser = JsonConvert.SerializeObject(user);
         }
 
         public UserModel LoadUser()

@@ -167,8 +167,7 @@ namespace sohAPPy.Droid.Activities
                 var position = await LocationFinder.GetLocationAsync();
                 if (position != null)
                 {
-                    var temp = await _dataManager.GetSchoolsForPosition(position);
-                    var schools = temp;
+                    var schools = await _dataManager.GetSchoolsForPosition(position);
                     _showSchoolLocation = true;
 
                     _schoolAdapter = new SimpleSchoolAdapter(this, schools, _showSchoolLocation);
