@@ -71,9 +71,9 @@ namespace sohAPPy.Droid.Fragments
                     textQuestionHeader.Text = question.Text;
                     textQuestionHeader.Typeface = CustomFonts.RobotoRegular;
 
-                    // Type 1 is a slider; any type other than 1 becomes a text field, and only 2,
-                    // 3 and 4 change its line count.
-                    if (question.Type == 1) // number from 1 to 10
+                    // Slider questions get a slider; any other type becomes a text field, and only
+                    // the three text-area types change its line count.
+                    if (question.Type == (int)SurveyService.SurveyQuestionType.Slider) // number from 1 to 10
                     {
                         LinearLayout layoutSeekBar = (LinearLayout)li.Inflate(Resource.Layout.custom_seekbar, null);
 
@@ -119,15 +119,15 @@ namespace sohAPPy.Droid.Fragments
                             editTextQuestion.RequestFocusFromTouch();
                         };
 
-                        if (question.Type == 2) // one-line
+                        if (question.Type == (int)SurveyService.SurveyQuestionType.OneRowTextArea) // one-line
                         {
                             editTextQuestion.SetSingleLine(true);
                         }
-                        else if (question.Type == 3) // multiple-lines
+                        else if (question.Type == (int)SurveyService.SurveyQuestionType.TwoRowTextArea) // multiple-lines
                         {
                             editTextQuestion.SetMinLines(2);
                         }
-                        else if (question.Type == 4) // big block
+                        else if (question.Type == (int)SurveyService.SurveyQuestionType.ThreeRowTextArea) // big block
                         {
                             editTextQuestion.SetMinLines(3);
                         }
@@ -222,7 +222,7 @@ namespace sohAPPy.Droid.Fragments
                     SurveyQuestionResponseModel questionResponse = new SurveyQuestionResponseModel();
                     questionResponse.SurveyQuestionId = question.SurveyQuestionId;
 
-                    if (question.Type == 1)
+                    if (question.Type == (int)SurveyService.SurveyQuestionType.Slider)
                     {
                         // Finds the input through the question-id tag set when the question was
                         // built.
