@@ -33,11 +33,11 @@ namespace sohAPPy.Shared
 				dm.LoadAllergies();
 			}
 
-            var temp = dm.MyAllergies;
+            var userAllergies = dm.MyAllergies;
             try
             {
                 // Early exit when the user has no active allergies, avoiding the name comparison.
-                if (temp.Where(x => x.Have).ToList().Count == 0)
+                if (userAllergies.Where(x => x.Have).ToList().Count == 0)
                 {
                     return new List<UserAllergy>();
                 }
@@ -50,7 +50,7 @@ namespace sohAPPy.Shared
             {
                 // The allergen list is lowercased again for each user allergy; a null name on either
                 // side matches nothing.
-                var list = temp.Where(x => x.Have && x.Name != null && allergens.Select(y => y?.ToLower()).Contains(x.Name.ToLower())).ToList();
+                var list = userAllergies.Where(x => x.Have && x.Name != null && allergens.Select(y => y?.ToLower()).Contains(x.Name.ToLower())).ToList();
                 if (list != null)
                 {
                     return list;

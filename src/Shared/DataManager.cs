@@ -247,7 +247,7 @@ namespace sohAPPy.Shared
 		public List<UserAllergy> GetAllergens()
 		{
 			List<string> allergens = new List<string> { "milk", "eggs", "fish", "shell fish", "wheat", "peanut", "treenuts", "soy bean" };
-            return allergens.Select((a, index) => new UserAllergy { Name = a, Have = false, Id = index, Icon = DoAllergenIcon(a) }).ToList();
+            return allergens.Select((a, index) => new UserAllergy { Name = a, Have = false, Id = index, Icon = GetAllergenIcon(a) }).ToList();
 		}
 
 		/// <summary>
@@ -265,13 +265,13 @@ namespace sohAPPy.Shared
 			}
             var allAllergens = GetAllergens();
 			var userAllergies = JsonConvert.DeserializeObject<List<UserAllergy>>(existingAllergies);
-            List<UserAllergy> toDelete = new List<UserAllergy>();
+            List<UserAllergy> allergies = new List<UserAllergy>();
             foreach (var uitem in userAllergies)
             {
                 try
                 {
                     allAllergens.Where(i => i.Name.IndexOf(uitem.Name, StringComparison.OrdinalIgnoreCase) > -1).First();
-                    toDelete.Add(uitem);
+                    allergies.Add(uitem);
                 }
                 catch { }
             }
@@ -283,34 +283,34 @@ namespace sohAPPy.Shared
                 }
                 catch
                 {
-                    toDelete.Add(ditem);
+                    allergies.Add(ditem);
                 }
             }
-			MyAllergies = toDelete;
+			MyAllergies = allergies;
 			return MyAllergies;
 		}
 
-        private string DoAllergenIcon(string name)
+        private string GetAllergenIcon(string name)
         {
-            string allAllergenIcon = String.Empty;
+            string icon = String.Empty;
             if (String.Equals(name, "milk"))
-                allAllergenIcon = "icon_milk";
+                icon = "icon_milk";
             else if (String.Equals(name, "eggs"))
-                allAllergenIcon = "icon_eggs";
+                icon = "icon_eggs";
             else if (String.Equals(name, "fish"))
-                allAllergenIcon = "icon_fish";
+                icon = "icon_fish";
             else if (String.Equals(name, "shell fish"))
-                allAllergenIcon = "icon_shell_fish";
+                icon = "icon_shell_fish";
             else if (String.Equals(name, "wheat"))
-                allAllergenIcon = "icon_wheat";
+                icon = "icon_wheat";
             else if (String.Equals(name, "peanut"))
-                allAllergenIcon = "icon_peanut";
+                icon = "icon_peanut";
             else if (String.Equals(name, "treenuts"))
-                allAllergenIcon = "icon_treenuts";
+                icon = "icon_treenuts";
             else if (String.Equals(name, "soy bean"))
-                allAllergenIcon = "icon_soy_bean";
+                icon = "icon_soy_bean";
 
-            return allAllergenIcon;
+            return icon;
         }
 
         /// <summary>
@@ -433,8 +433,8 @@ namespace sohAPPy.Shared
 			int total = 99892300;
 			foreach (School ts in AllSchools)
 			{
-				int some = r.Next(20000, 100000);
-				total = total - some;
+				int gap = r.Next(20000, 100000);
+				total = total - gap;
 				if (total < 0)
 				{
 					total = 0;

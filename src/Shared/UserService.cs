@@ -17,9 +17,9 @@ namespace sohAPPy.Shared
         /// <summary>
         /// Returns the student id parsed from the reply body, or 0 when the call fails.
         /// </summary>
-        public async Task<int> RegisterStudent(string domain)
+        public async Task<int> RegisterStudent(string deviceId)
         {
-            var url = Constants.ApiUrl + "childUser?deviceUniqueIdentifier=" + domain;
+            var url = Constants.ApiUrl + "childUser?deviceUniqueIdentifier=" + deviceId;
             var result = await GetAsync(url);
 
             if (IsSuccessed)
