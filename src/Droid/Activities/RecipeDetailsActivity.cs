@@ -50,8 +50,7 @@ namespace sohAPPy.Droid.Activities
             SupportActionBar.SetHomeButtonEnabled(true);
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
 
-            // Despite its name this runs synchronously on the UI thread.
-            LoadRecipeDetailsAsync();
+            LoadRecipeDetails();
 
             // track recipe visit
             HockeyApp.Android.Metrics.MetricsManager.TrackEvent("Dish Details Page Opened");
@@ -69,7 +68,7 @@ namespace sohAPPy.Droid.Activities
             return base.OnOptionsItemSelected(item);
         }
 
-        private void LoadRecipeDetailsAsync()
+        private void LoadRecipeDetails()
         {
             // With no selected item the screen stays empty and the loader is not shown.
             if (_dataManager.SelectedMenuItem == null)
@@ -78,7 +77,7 @@ namespace sohAPPy.Droid.Activities
             if (!HasInternetConnection)
             {
                 // Retry reruns the whole load, so the check repeats until a connection exists.
-                ShowNoConnectionMessage(() => LoadRecipeDetailsAsync());
+                ShowNoConnectionMessage(() => LoadRecipeDetails());
                 return;
             }
 

@@ -65,7 +65,7 @@ namespace sohAPPy.Droid.Activities
         private void SetupStyles()
         {
             _fabSearchAction = FindViewById<FloatingActionButton>(Resource.Id.fab_search_by_name);
-            _fabSearchAction.Click += (a, c) =>
+            _fabSearchAction.Click += (sender, e) =>
             {
                 MetricsManager.TrackEvent("Search Schools By Name Tapped");
                 ShowSearchPanel();

@@ -65,7 +65,7 @@ namespace sohAPPy.Droid.Adapters
 			return view;
 		}
 
-        void SetAllergyStyle(AllergyItemViewHolder holder, string allergen, bool hasOn)
+        void SetAllergyStyle(AllergyItemViewHolder holder, string allergen, bool isOn)
         {
             string allergenImage;
 
@@ -81,15 +81,15 @@ namespace sohAPPy.Droid.Adapters
                 lowerAllergen = "shell_fish";
             }
 
-			allergenImage = hasOn ? string.Format("icon_on_{0}", lowerAllergen) :
+			allergenImage = isOn ? string.Format("icon_on_{0}", lowerAllergen) :
 			                        string.Format("icon_off_{0}", lowerAllergen);
 
             // The drawable is resolved by name at runtime; a missing icon yields id 0.
             int resourceId = _context.Resources.GetIdentifier(_context.PackageName + ":drawable/" + allergenImage, null, _context.PackageName);
 			holder.Icon.SetImageResource(resourceId);
-            holder.Name.SetTextColor(hasOn ? Color.ParseColor("#E3001B") : Color.ParseColor("#262626"));
+            holder.Name.SetTextColor(isOn ? Color.ParseColor("#E3001B") : Color.ParseColor("#262626"));
             // Raised cards mark allergies that are switched on.
-            holder.Wrapper.CardElevation = hasOn ? 3 : 0;
+            holder.Wrapper.CardElevation = isOn ? 3 : 0;
 		}
 
 		string UppercaseFirst(string allergyName)

@@ -12,24 +12,24 @@ namespace sohAPPy.Droid.Controls
 	/// </summary>
 	public class NonSwipeableViewPager : ViewPager
     {
-        bool Enabled;
+        bool _pagingEnabled;
 
         /// <summary>
-        /// JNI constructor used when the runtime rewraps the Java object. Enabled stays false here,
-        /// so paging is off.
+        /// JNI constructor used when the runtime rewraps the Java object. _pagingEnabled stays false
+        /// here, so paging is off.
         /// </summary>
         public NonSwipeableViewPager(IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
         {
         }
 
         public NonSwipeableViewPager(Context context, IAttributeSet attrs) : base(context, attrs) {
-            this.Enabled = true;
+            _pagingEnabled = true;
         }
 
 
 		public override bool OnTouchEvent(MotionEvent e)
 		{
-			if (this.Enabled)
+			if (_pagingEnabled)
 			{
 				return base.OnTouchEvent(e);
 			}
@@ -38,7 +38,7 @@ namespace sohAPPy.Droid.Controls
 
 		public override bool OnInterceptTouchEvent(MotionEvent ev)
 		{
-			if (this.Enabled)
+			if (_pagingEnabled)
 			{
 				return base.OnInterceptTouchEvent(ev);
 			}
@@ -48,7 +48,7 @@ namespace sohAPPy.Droid.Controls
 
 		public void SetPagingEnabled(bool enabled) 
 		{
-			this.Enabled = enabled;
+			_pagingEnabled = enabled;
 		}
     }
 }

@@ -47,10 +47,10 @@ namespace sohAPPy.Droid.Fragments
 
             // Set burn activity image
             ImageView ivBurnActivity = view.FindViewById<ImageView>(Resource.Id.ivBurnActivity);
-            var uriType = _burnActivity.ImageOn;
+            var imageName = _burnActivity.ImageOn;
             // Finds the drawable by the image file name without its extension; an unknown name
             // gives 0 and no image.
-            int resID = _context.Resources.GetIdentifier(_context.PackageName + ":drawable/" + uriType.Replace(".png", ""), null, _context.PackageName);
+            int resID = _context.Resources.GetIdentifier(_context.PackageName + ":drawable/" + imageName.Replace(".png", ""), null, _context.PackageName);
             ivBurnActivity.SetImageResource(resID);
 
             // Set time needed
