@@ -8,7 +8,7 @@ namespace Java.Lang
     /// Base of every "Java" object. A .NET value converted to it (e.g. an int set as a view's Tag)
     /// is wrapped, and two wrappers of equal values are equal, as boxed Java values are.
     /// </summary>
-    public class Object : IDisposable
+    public class Object
     {
         internal readonly object Value;
 
@@ -17,8 +17,6 @@ namespace Java.Lang
         public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
 
         internal Object(object value) { Value = value; }
-
-        public void Dispose() { }
 
         public override bool Equals(object obj)
         {
